@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class SpinMe : MonoBehaviour
+{
+    [SerializeField] float xRotationsPerMinute = 1f;
+    [SerializeField] float yRotationsPerMinute = 1f;
+    [SerializeField] float zRotationsPerMinute = 1f;
+
+    // Update is called once per frame
+    void Update()
+    {
+        float xDegreesPerFrame = 0f;
+        transform.RotateAround(transform.position, transform.right, xDegreesPerFrame);
+
+        float yDegreesPerFrame = 0f;
+        transform.RotateAround(transform.position, transform.up, yDegreesPerFrame);
+
+        float zDegreesPerFrame = (((Time.deltaTime / 60) * 360) * zRotationsPerMinute);
+        transform.RotateAround(transform.position, transform.forward, zDegreesPerFrame);
+    }
+}
