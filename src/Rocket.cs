@@ -1,6 +1,5 @@
 using System.ComponentModel.Design.Serialization;
 using UnityStandardAssets.CrossPlatformInput;
-using UnityStandardAssets.Utility;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
