@@ -35,4 +35,8 @@ public class Fuels : MonoBehaviour
         }
 
     }
+    void coinpoint0()
+    {
+        fuelPoint = 0;
+    }
 }

@@ -36,6 +36,7 @@ public class coinCounter : MonoBehaviour
             print("yeah");
             CoinsCollected = true;
         }
+        PlayAudio();
 
 
     }

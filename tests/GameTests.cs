@@ -40,4 +40,36 @@ public class GameTests
         Play("- 100");
         Assert.Equal(1.25f, RocketAt.y, 0.01f);
     }
+
+    [Fact]
+    public void FuelPickupRaisesFuelOnceAndCallsNoMissingMethod()
+    {
+        Load("Level 1");
+        var errors = new StringWriter();
+        var stderr = Console.Error;
+        Console.SetError(errors);
+        try
+        {
+            Play("Space 36");
+            float before = Rocket.FuelAsPercentage;
+            Play("- 30");
+            Assert.Equal(before + 0.1f, Rocket.FuelAsPercentage, 0.001f);
+        }
+        finally { Console.SetError(stderr); }
+        Assert.DoesNotContain("couldn't be called", errors.ToString());
+    }
+
+    [Fact]
+    public void CoinsAddToTheScoreAndTheLastPlaysTheCounterSound()
+    {
+        Load("Level 1");
+        Assert.Equal("2", Get<Text>("Coin Counter").text);
+        Play("Space 36");
+        Assert.Equal("1", Get<Text>("Coin Score").text);
+        Assert.False(Get<AudioSource>("Coin Counter").isPlaying);
+        Play("- 30");
+        Assert.Equal("2", Get<Text>("Coin Score").text);
+        Assert.Null(GameObject.Find("Coin 1"));
+        Assert.True(Get<AudioSource>("Coin Counter").isPlaying);
+    }
 }
