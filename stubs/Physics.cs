@@ -52,7 +52,7 @@ namespace UnityEngine
                     var body = a.GetComponent<Rigidbody>();
                     var (self, other) = body != null ? (a, b) : (b, a);
                     body ??= b.GetComponent<Rigidbody>();
-                    if (body == null || !a || !b || Overlap(a, b) is var p && Math.Min(p.x, Math.Min(p.y, p.z)) < -0.001f)
+                    if (body == null || Overlap(a, b) is var p && Math.Min(p.x, Math.Min(p.y, p.z)) < -0.001f)
                         continue;
                     now.Add((a, b));
                     bool trigger = a.isTrigger || b.isTrigger;
