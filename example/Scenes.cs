@@ -27,7 +27,7 @@ public static class Scenes
         rocket.AddComponent<Renderer>();
         var thrust = Add<ParticleSystem>(Obj("Thrust Particle", 0, 0));
         var explosion = Add<ParticleSystem>(Obj("Explosion Particle", 0, 0));
-        Add<Rocket>(rocket, "MaxFuel", 100f, "FuelUsed", 1f, "coinScore", Add<Text>(Obj("Coin Score", 0, 0)),
+        Add<Rocket>(rocket, "MaxFuel", 100f, "FuelUsed", 50f, "coinScore", Add<Text>(Obj("Coin Score", 0, 0)),
             "ThrustParticle", thrust.gameObject, "ThrusterParticle", thrust,
             "ExplosionParticle", explosion.gameObject, "ExplodeParticle", explosion,
             "WinLevelParticle", Add<ParticleSystem>(Obj("Win Particle", 0, 0)),

@@ -247,7 +247,7 @@ public class Rocket : MonoBehaviour, IDamageable
 
             if (Fuel >= 0)
             {
-                Fuel -= FuelUsed;
+                Fuel -= FuelUsed * Time.deltaTime;
                 ApplyThrust();
                 thrustparticleactive = true;
                 if (thrustparticleactive== true)                {

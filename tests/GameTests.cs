@@ -82,6 +82,13 @@ public class GameTests
         float speed = Rocket.GetComponent<Rigidbody>().velocity.y;
         Play("Boost 5");
         Assert.True(Rocket.GetComponent<Rigidbody>().velocity.y < speed - 0.9f);
+
+        // Frames of half the time, as on a machine twice as fast: 0.4 s of boost still burns a fifth.
+        Load("Level 1");
+        Time.timeScale = 0.5f;
+        Play("Boost 40");
+        Time.timeScale = 1f;
+        Assert.Equal(0.8f, Fill("Fuel Bar"), 0.001f);
     }
 
     [Fact]
