@@ -56,10 +56,11 @@ public static class Scenes
         Add<LaunchPadButton>(Box("Launch Pad Button", 6, 0, 4, 0.5f),
             "FinishCollider", Obj("Launch Finish", 6, 5), "ActivationText", Add<TextMesh>(Obj("Activation Text", 6, 3)).gameObject);
         Box("Wall", 8.25f, 2, 0.5f, 4.5f, "Break");
-        Add<SpinMe>(Box("Spinner", 7.5f, 6, 1, 1, "Dead"), "zRotationsPerMinute", 30f);
+        Add<SpinMe>(Box("Spinner", 7.5f, 6, 1, 1, "Dead"),
+            "xRotationsPerMinute", 0f, "yRotationsPerMinute", 0f, "zRotationsPerMinute", 30f);
         var ball = Box("Ball", 15, 3, 1, 1);
         ball.AddComponent<Rigidbody>();
-        Add<BallButton>(ball, "ForceSpeed", 5f, "Finishingpad", Box("Finish", 10.5f, 0, 4, 0.5f, "finish"));
+        Add<BallButton>(ball, "ForceSpeed", 250f, "Finishingpad", Box("Finish", 10.5f, 0, 4, 0.5f, "finish"));
         Box("Ball Start", 15, 0, 2, 0.5f, "start");
 
         Add<CameraFollow>(Obj("Main Camera", 0, 1.25f));

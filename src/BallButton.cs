@@ -22,7 +22,7 @@ public class BallButton : MonoBehaviour
     void AddingForceDown()
     {
         // Pushes along the ball's own down axis, so rotating the ball turns the push.
-        rigidbody.AddRelativeForce(Vector3.down * ForceSpeed);
+        rigidbody.AddRelativeForce(Vector3.down * ForceSpeed * Time.deltaTime);
     }
 
 private void OnCollisionEnter(Collision collision)

@@ -9,10 +9,10 @@ public class SpinMe : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float xDegreesPerFrame = 0f;
+        float xDegreesPerFrame = (((Time.deltaTime / 60) * 360) * xRotationsPerMinute);
         transform.RotateAround(transform.position, transform.right, xDegreesPerFrame);
 
-        float yDegreesPerFrame = 0f;
+        float yDegreesPerFrame = (((Time.deltaTime / 60) * 360) * yRotationsPerMinute);
         transform.RotateAround(transform.position, transform.up, yDegreesPerFrame);
 
         float zDegreesPerFrame = (((Time.deltaTime / 60) * 360) * zRotationsPerMinute);
