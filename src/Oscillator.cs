@@ -7,13 +7,13 @@ public class Oscillator : MonoBehaviour
     [SerializeField] Vector3 movementVector = new Vector3(10f, 10f, 10f);
     [SerializeField] float period = 2f;
     [SerializeField] [Range(0,1)] float movementFactor;
-   Vector3 startinpPos;
+   Vector3 startingPos;
 
    // Start is called before the first frame update
     void Start()
     {
        //for oscillator
-        startinpPos = transform.position;
+        startingPos = transform.position;
     }
 
     // Update is called once per frame
@@ -21,14 +21,14 @@ public class Oscillator : MonoBehaviour
     {
         //for oscillator
         if (period <= Mathf.Epsilon) { return; }
-        float cylces = Time.time / period;
+        float cycles = Time.time / period;
 
         const float TAU = Mathf.PI * 2f;
-        float rawValue = Mathf.Sin(cylces * TAU); //-1 to +1
+        float rawValue = Mathf.Sin(cycles * TAU); //-1 to +1
         movementFactor = rawValue / 2f + 0.5f;
 
         Vector3 offSet = movementVector * movementFactor;
-        transform.position = startinpPos + offSet; 
+        transform.position = startingPos + offSet; 
 
     }
 }
