@@ -109,7 +109,7 @@ public class Rocket : MonoBehaviour, IDamageable
                     break;
                 case "finish":
                     state = State.Transcending;
-                    AudioOnFininshLevel();
+                    AudioOnFinishLevel();
                     print("Hit Finish");
                     LoadNextLevel();
                     WinLevelParticle.Play();
@@ -135,7 +135,7 @@ public class Rocket : MonoBehaviour, IDamageable
             state = State.Dying;
         }
     }
-    public void GettiingDamage( float Damage)
+    public void GettingDamage( float Damage)
     {
         CurrentHealthPoints -= Damage;
     }
@@ -293,7 +293,7 @@ public class Rocket : MonoBehaviour, IDamageable
         audioSource.Stop();
         audioSource.PlayOneShot(Death);
     }
-    void AudioOnFininshLevel()
+    void AudioOnFinishLevel()
     {
         audioSource.Stop();
         audioSource.PlayOneShot(FinishLevel);

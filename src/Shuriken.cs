@@ -26,7 +26,7 @@ public class Shuriken : MonoBehaviour
         if (collider.gameObject.tag == "Player")
         {
             DamagingRocket = true;
-            rocket.GettiingDamage(Damagepoints);
+            rocket.GettingDamage(Damagepoints);
            
         }
            
@@ -36,7 +36,7 @@ public class Shuriken : MonoBehaviour
         if (collider.gameObject.tag == "Player")
         {
             DamagingRocket = true;
-            rocket.GettiingDamage(Damagepoints);
+            rocket.GettingDamage(Damagepoints);
 
         }
     }
