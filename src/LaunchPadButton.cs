@@ -25,7 +25,7 @@ public class LaunchPadButton : MonoBehaviour
         // while something touches the pad.
         if (FinishColliderActive == false)
         {
-            activationtextcomponent.text = Deactivated.ToString();
+            activationtextcomponent.text = Deactivated;
             activationtextcomponent.color = new Color(255f, 0f, 0f);
             FinishCollider.SetActive(false);
         }
@@ -37,7 +37,7 @@ public class LaunchPadButton : MonoBehaviour
     void OnCollisionEnter(Collision collision)
     {
         activationtextcomponent.color = new Color(0f, 255f, 0f, 255f);
-        activationtextcomponent.text = Activated.ToString();
+        activationtextcomponent.text = Activated;
         FinishColliderActive = true;
         FinishCollider.SetActive(true);
     }

@@ -18,7 +18,6 @@ public class PlayerFuelBar : MonoBehaviour
     void Update()
     {
         // fillAmount runs from 0 to 1, so a value of 0.25 fills a quarter of the bar.
-        float value = player.FuelAsPercentage;
-        FuelBarImage.fillAmount = value;
+        FuelBarImage.fillAmount = player.FuelAsPercentage;
     }
 }

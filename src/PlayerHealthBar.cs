@@ -22,7 +22,6 @@ public class PlayerHealthBar : MonoBehaviour
     void Update()
     {
         // Read on the same 0 to 1 scale, so 0.5 shows a half-full bar.
-        float value = player.healthAsPercentage;
-        HealthBarImage.fillAmount = value;
+        HealthBarImage.fillAmount = player.healthAsPercentage;
     }
 }
